@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using DevExpress.LookAndFeel;
 using Microsoft.Win32;
 
 namespace Obledor.Backup

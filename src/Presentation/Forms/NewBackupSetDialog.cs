@@ -625,6 +625,8 @@ namespace Obledor.Backup
     
     internal class ProgressInfo
     {
+        public enum ProgressOperation { Analyzing = 0, BackingUp = 1, Restoring = 2 }
+
         public int Phase;
         public long TotalOperations;
         public long TotalCompletedOperations;
@@ -633,6 +635,11 @@ namespace Obledor.Backup
         public long CurrentItemCompletedOperations;
 
         private ProgressInfo() { }
+
+        public ProgressInfo(ProgressOperation anOperation, long aTotalOperations, long aTotalCompletedOperations, string aCurrentItemName, long aCurrentItemOperations, long aCurrentItemCompletedOperations)
+            : this((int)anOperation, aTotalOperations, aTotalCompletedOperations, aCurrentItemName, aCurrentItemOperations, aCurrentItemCompletedOperations)
+        {
+        }
 
         public ProgressInfo(int aPhase, long aTotalOperations, long aTotalCompletedOperations, string aCurrentItemName, long aCurrentItemOperations, long aCurrentItemCompletedOperations)
         {

@@ -14,7 +14,7 @@ namespace Obledor.Backup.Presentation.Forms {
         private Panel blankPanel;
         private Panel headerPanel;
         private PictureBox pictureBox1;
-        private Label label4;
+        private System.Windows.Forms.Label label4;
 
         protected override void Dispose(bool disposing) {
             if (disposing && components != null) {
@@ -32,7 +32,7 @@ namespace Obledor.Backup.Presentation.Forms {
             getUsageBackgroundWorker = new BackgroundWorker();
             headerPanel = new Panel();
             pictureBox1 = new PictureBox();
-            label4 = new Label();
+            label4 = new System.Windows.Forms.Label();
             groupBox1.SuspendLayout();
             headerPanel.SuspendLayout();
             ((ISupportInitialize)pictureBox1).BeginInit();

@@ -75,14 +75,14 @@ namespace Obledor.Backup.Presentation.Forms {
             }
 
             GraphPane mGraphPane = chart.GraphPane;
-            mGraphPane.Title = string.Format(
+            mGraphPane.Title.Text = string.Format(
                 "Usage to Date for Period {0}\nCurrent Plan: '{1}' | Storage: {2}MB | Data Transfer: {3}MB",
                 ((DateTime)myUsage.Tables[0].Rows[0]["from_date"]).ToString("MMM d, yyyy") + " to " + ((DateTime)myUsage.Tables[0].Rows[0]["till_date"]).Subtract(new TimeSpan(24, 0, 0)).ToString("MMM d, yyyy"),
                 myUsage.Tables[0].Rows[0]["plan_name"].ToString(),
                 myUsage.Tables[0].Rows[0]["monthly_storage_allowance_mb"].ToString(),
                 myUsage.Tables[0].Rows[0]["monthly_transfer_allowance_mb"].ToString() );
-            chart.GraphPane.XAxis.Title = "";
-            chart.GraphPane.YAxis.Title = "";
+            chart.GraphPane.XAxis.Title.Text = "";
+            chart.GraphPane.YAxis.Title.Text = "";
             // Each series holds one value per row, with zeros elsewhere, so stacking puts one
             // segment on each row. The Y values 3, 2, 1 place days at the top and storage at the
             // bottom, matching the order of TextLabels.
@@ -114,40 +114,40 @@ namespace Obledor.Backup.Presentation.Forms {
             mDaysGraphUn.Bar.Fill = new Fill(Color.White, Color.FromArgb(197, 217, 233), 45F);
 
             chart.GraphPane.YAxis.Type = AxisType.Text;
-            chart.GraphPane.YAxis.TextLabels = new string[] { 
+            chart.GraphPane.YAxis.Scale.TextLabels = new string[] { 
                 string.Format("Days Elapsed ({0} days)", mBillingPeriodElapsed.Days),
                 string.Format("Data Transferred ({0} MB)", mTransferMB),
                 string.Format("Storage Used ({0} MB)", mStorageMB)  };
-            chart.GraphPane.YAxis.IsReverse = false;
-            chart.GraphPane.BarBase = BarBase.Y;
-            chart.GraphPane.BarType = BarType.Stack;
+            chart.GraphPane.YAxis.Scale.IsReverse = false;
+            chart.GraphPane.BarSettings.Base = BarBase.Y;
+            chart.GraphPane.BarSettings.Type = BarType.Stack;
             
             // Lets ZedGraph compute its scale first; the X range and step set afterwards replace
             // the computed ones.
             chart.AxisChange();
 
-            chart.GraphPane.XAxis.Min = 0;
+            chart.GraphPane.XAxis.Scale.Min = 0;
             // Days elapsed is left out, so a row running past the period end is clipped at the
             // axis maximum.
             double mMax = 0;
             mMax = Math.Max(mMax, mStoragePercentage);
             mMax = Math.Max(mMax, mTransferPercentage);
             if (mMax <= 1) {
-                chart.GraphPane.XAxis.Max = 1;
+                chart.GraphPane.XAxis.Scale.Max = 1;
             } else {
                 // Rounds the overage up to the next 20% tick; e.g. a peak of 1.37 gives a maximum
                 // of 1.4.
-                chart.GraphPane.XAxis.Max = 1 + 0.2 * Math.Ceiling((mMax - 1) / 0.2F);
+                chart.GraphPane.XAxis.Scale.Max = 1 + 0.2 * Math.Ceiling((mMax - 1) / 0.2F);
             }
-            chart.GraphPane.XAxis.Scale.Step = 0.2F;
+            chart.GraphPane.XAxis.Scale.MajorStep = 0.2F;
 
             chart.GraphPane.IsFontsScaled = false;
-            chart.GraphPane.FontSpec.Size = 11F;            
-            chart.GraphPane.YAxis.ScaleFontSpec.Size = 9F;
-            chart.GraphPane.XAxis.ScaleFontSpec.Size = 9F;
-            chart.GraphPane.YAxis.ScaleAlign = AlignP.Inside;
-            chart.GraphPane.XAxis.ScaleFormat = "0%";
-            chart.GraphPane.PaneBorder.IsVisible = false;
+            chart.GraphPane.Title.FontSpec.Size = 11F;            
+            chart.GraphPane.YAxis.Scale.FontSpec.Size = 9F;
+            chart.GraphPane.XAxis.Scale.FontSpec.Size = 9F;
+            chart.GraphPane.YAxis.Scale.Align = AlignP.Inside;
+            chart.GraphPane.XAxis.Scale.Format = "0%";
+            chart.GraphPane.Border.IsVisible = false;
             chart.Invalidate();
         }
     }

@@ -107,6 +107,8 @@ namespace Obledor.Backup.Model
                     return "2nd";
                 case WeekOfMonth.Third:
                     return "3rd";
+                case WeekOfMonth.Fourth:
+                    return "4th";
                 case WeekOfMonth.Last:
                     return "last";
                 default:

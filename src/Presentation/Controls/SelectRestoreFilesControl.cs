@@ -58,7 +58,7 @@ namespace Obledor.Backup.Presentation.Controls {
 			treeList.BeginUnboundLoad();
 
 			foreach (BackupFile file in myFileList) {
-				string[] myParts = file.Path.Split(new string[] { "\\" }, System.StringSplitOptions.RemoveEmptyEntries);
+				string[] myParts = file.Path.Split(new string[] { "\\", "/" }, System.StringSplitOptions.RemoveEmptyEntries);
 				TreeListNodes myNodes = treeList.Nodes;
 
                 // Every part but the last is a folder. "C:\Docs\a.txt" gives folders C: and Docs

@@ -18,8 +18,8 @@ namespace Obledor.Backup.Presentation.Forms
 	{
 		private const string MACHINE_SEPARATOR = ":";
 		
-		// the URL to download updates from
-		private const string AUTO_UPDATE_URL = "http://www.vault-app.example/app_download/updates.xml";
+		// the URL to download updates from; the OBLEDOR_UPDATE_URL environment variable replaces it
+		private static readonly string AUTO_UPDATE_URL = Environment.GetEnvironmentVariable("OBLEDOR_UPDATE_URL") ?? "http://www.vault-app.example/app_download/updates.xml";
 
 		// progress popup dialog
 		private ProgressPopup myCommonProgressDialog;
@@ -1237,7 +1237,7 @@ namespace Obledor.Backup.Presentation.Forms
 
 		private void listView_KeyDown(object sender, KeyEventArgs e)
 		{
-			if (GetSelectedBackupSet() != null && e.KeyCode == Keys.Delete) Delete();
+			if (GetSelectedBackupSet() != null && GetSelectedBackupSet().IsLocal && e.KeyCode == Keys.Delete) Delete();
 		}
 		
 		private void Enable()

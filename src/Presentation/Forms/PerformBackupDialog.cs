@@ -280,10 +280,11 @@ namespace Obledor.Backup.Presentation.Forms {
                 deleteBackgroundWorker.RunWorkerAsync();
             }
             else {
-                this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 // AllowClose lets this close actually end the form; otherwise the base form only
-                // hides to the notification icon.
+                // hides to the notification icon. It comes first: Mono closes a modal form as soon
+                // as its DialogResult is set.
                 this.AllowClose = true;
+                this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 this.Close();
             }
         }
@@ -300,8 +301,8 @@ namespace Obledor.Backup.Presentation.Forms {
             if (myCancelProgressPopup != null)
                 myCancelProgressPopup.Close();
 
-            this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.AllowClose = true;
+            this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.Close();
         }
 

@@ -447,6 +447,8 @@ namespace Obledor.Backup.Presentation.Forms {
                 throw e.Error;
             }
             else {
+                // set before DialogResult, which closes a modal form at once on Mono
+                AllowClose = true;
                 if (e.Cancelled) {
                     // cancel succeeded
                     myCancelProgressPopup.Close();
@@ -457,7 +459,6 @@ namespace Obledor.Backup.Presentation.Forms {
                 }
 
                 // we're done
-                AllowClose = true;
                 Close();
             }
         }

@@ -108,6 +108,8 @@ namespace Obledor.Backup.Presentation.Forms {
         #region BackgroundWorker Events
 
         private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e) {
+            // Reset before any early return, so a cancel takes back only this backup's bytes.
+            Global.CurrentStorageCount = 0;
             Snapshot mySnapshot;
             try {
                 mySnapshot = new Snapshot(myBackupSet);
@@ -136,7 +138,6 @@ namespace Obledor.Backup.Presentation.Forms {
             backgroundWorker.ReportProgress(-1, new ProgressInfo(0, mySnapshot.FileList.Count, mySnapshot.FileList.Count, "", -1, -1));
 
             long bytesTransferred = 0;
-            Global.CurrentStorageCount = 0;
 
             //Backs up each file that the analysis found to need it
             foreach (BackupFile backupFile in determinedUploadIsNeeded) {

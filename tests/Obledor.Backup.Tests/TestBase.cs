@@ -105,14 +105,18 @@ namespace Obledor.Backup.Tests
 
         protected static object GetField(object anObject, string aName)
         {
-            return anObject.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(anObject);
+            Type type = anObject.GetType();
+            while (type.GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic) == null) type = type.BaseType;
+            return type.GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(anObject);
         }
 
         protected static object Call(object anObject, string aName, params object[] anArguments)
         {
+            Type type = anObject.GetType();
+            while (type.GetMethod(aName, BindingFlags.Instance | BindingFlags.NonPublic) == null) type = type.BaseType;
             try
             {
-                return anObject.GetType().GetMethod(aName, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(anObject, anArguments);
+                return type.GetMethod(aName, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(anObject, anArguments);
             }
             catch (TargetInvocationException ex)
             {

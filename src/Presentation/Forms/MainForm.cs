@@ -44,6 +44,9 @@ namespace Obledor.Backup.Presentation.Forms
 			// initialize ui
 			InitializeComponent();
 
+			// Mono hangs at exit while the tray icon is shown, so it is hidden first
+			AppDomain.CurrentDomain.ProcessExit += delegate { notifyIcon.Visible = false; };
+
 			// set properties
 			Global.Windowing.MainForm = this;
 			Global.Windowing.CurrentForm = this;

@@ -33,10 +33,6 @@ namespace Obledor.Backup.Tests
 
         protected TestBase()
         {
-            // send what earlier tests recorded to their own folders
-            Global.UpdateStorage();
-            Global.UpdateTransfer();
-
             Root = Path.Combine(Path.GetTempPath(), "obledor-tests-" + Guid.NewGuid().ToString("N"));
             StorageProvider.DataFolder = Path.Combine(Root, "storage");
             UserService.DataFolder = Path.Combine(Root, "account");
@@ -52,6 +48,9 @@ namespace Obledor.Backup.Tests
 
         public void Dispose()
         {
+            // what the test recorded goes to its own folder
+            Global.UpdateStorage();
+            Global.UpdateTransfer();
             UserService.KnownAccountAnswer = 5;
             Directory.Delete(Root, true);
         }

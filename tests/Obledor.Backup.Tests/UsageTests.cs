@@ -19,11 +19,14 @@ namespace Obledor.Backup.Tests
         {
             BackupSet kept = MakeBackupSet(MakeFolder("kept", "a.bin", 3 * MB));
             BackupSet cancelled = MakeBackupSet(MakeFolder("cancelled", "b.bin", 40 * MB));
-            Global.User.BackupSets = new List<BackupSet> { kept, cancelled };
+            BackupSet missing = MakeBackupSet(System.IO.Path.Combine(Root, "missing"));
+            Global.User.BackupSets = new List<BackupSet> { kept, cancelled, missing };
 
             PerformBackup(kept);
             CancelOnceUploading();
             PerformBackup(cancelled);
+            // a backup that fails on its missing folder takes nothing back
+            PerformBackup(missing);
 
             // the cancelled backup leaves no parts behind and takes its stored bytes back
             Assert.Equal(0, CountStoredKeys("tester.backupset" + cancelled.ID));

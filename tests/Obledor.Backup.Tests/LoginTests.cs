@@ -39,12 +39,18 @@ namespace Obledor.Backup.Tests
         [InlineData("tester", "pw", 9905, DialogResult.OK, "There are 5 days remaining in your trial period.")]
         [InlineData("tester", "pw", 9900, DialogResult.Cancel, "trial expired")]
         [InlineData("tester", "", 0, DialogResult.None, "You did not enter one or more of the required items.\n\nPlease make the corrections to continue.")]
-        public void LoginDialogActsOnTheAccountServiceAnswer(string anID, string aPassword, int anAnswer, DialogResult anExpectedResult, string anExpectedMessage)
+        [InlineData("tester", "pw", 0, DialogResult.None, "You did not enter one or more of the required items.\n\nPlease make the corrections to continue.", "")]
+        public void LoginDialogActsOnTheAccountServiceAnswer(string anID, string aPassword, int anAnswer, DialogResult anExpectedResult, string anExpectedMessage, string aProxyHost = null)
         {
             UserService.KnownAccountAnswer = anAnswer;
             User user = new User();
             user.ID = anID;
             user.Password = aPassword;
+            if (aProxyHost != null)
+            {
+                user.ProxySettings = new ProxySettings();
+                user.ProxySettings.Host = aProxyHost;
+            }
 
             using (RecordingLoginDialog dialog = new RecordingLoginDialog(user))
             {

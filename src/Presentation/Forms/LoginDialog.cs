@@ -198,6 +198,12 @@ namespace Obledor.Backup.Presentation.Forms
                 valid = false;
             }
 
+            if (useProxyCheckBox.Checked && proxyHostTextBox.Text.Length == 0)
+            {
+                errorProvider.SetError(proxyHostTextBox, "Please enter the proxy server's host");
+                valid = false;
+            }
+
             return valid;
         }
 

@@ -19,7 +19,7 @@ namespace Obledor.Backup.Tests
         {
             BackupSet kept = MakeBackupSet(MakeFolder("kept", "a.bin", 3 * MB));
             BackupSet cancelled = MakeBackupSet(MakeFolder("cancelled", "b.bin", 40 * MB));
-            BackupSet missing = MakeBackupSet(System.IO.Path.Combine(Root, "missing"));
+            BackupSet missing = MakeBackupSet(System.IO.Path.Combine(Root, "missing{x}"));
             Global.User.BackupSets = new List<BackupSet> { kept, cancelled, missing };
 
             PerformBackup(kept);

@@ -521,7 +521,7 @@ namespace Obledor.Backup.Presentation.Forms
 					else
 					{
 						// log cancel
-						Global.Engine.LogActivity(LogActivityType.BackupCancel, string.Format(performBackupDialog.Error, aBackupSet.Name));
+						Global.Engine.LogActivity(LogActivityType.BackupCancel, performBackupDialog.Error);
 
 						// show notification
 						notifyIcon.ShowBalloonTip(0, Global.ProductName, performBackupDialog.Error, ToolTipIcon.Error);
